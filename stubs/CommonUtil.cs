@@ -5,7 +5,7 @@ using System.Globalization;
 namespace bms.Common.Util {
   public static class CommonUtil {
     /// <summary>
-    /// Null gives default(T); any other value is converted to T, an enum from its name or number.
+    /// Null gives default(T); any other value is converted to T, an enum from its name.
     /// </summary>
     public static T GetObjTranNull<T>(object value) {
       if (value == null) {
@@ -15,7 +15,7 @@ namespace bms.Common.Util {
         return (T)value;
       }
       if (typeof(T).IsEnum) {
-        return value is string ? (T)Enum.Parse(typeof(T), (string)value) : (T)Enum.ToObject(typeof(T), value);
+        return (T)Enum.Parse(typeof(T), value.ToString());
       }
       return (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
     }
