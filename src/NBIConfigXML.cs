@@ -30,9 +30,9 @@ namespace SOLDERA.NormalizeBI.Model {
     public static void RefreshEnvironment() {
       // Only these four variables are copied; empty machine values are skipped so they don't clear
       // an existing process value.
-      String[] values = { "NORMALIZE_BI_HOME", "PENTAHO_HOME", "PENTAHO_INSTALLED_LICENSE_PATH", "PENTAHO_JAVA_HOME" };
+      String[] names = { "NORMALIZE_BI_HOME", "PENTAHO_HOME", "PENTAHO_INSTALLED_LICENSE_PATH", "PENTAHO_JAVA_HOME" };
 
-      foreach (var name in values) {
+      foreach (var name in names) {
         // 不能直接用这个环境变量，始终获取的都是上次安装的值
         string value = System.Environment.GetEnvironmentVariable(name, EnvironmentVariableTarget.Machine);
         if (!string.IsNullOrEmpty(value)) {
@@ -57,14 +57,14 @@ namespace SOLDERA.NormalizeBI.Model {
     /// reference. A value containing another %VAR% may be expanded again by a later key, depending
     /// on enumeration order.
     /// </summary>
-    private static String ReplaceAllEnv(String commandLine) {
+    private static String ReplaceAllEnv(String xml) {
       // 环境变量
       var variables = Environment.GetEnvironmentVariables(EnvironmentVariableTarget.Machine);
       foreach (var v in variables.Keys) {
-        commandLine = Regex.Replace(commandLine, "%" + Regex.Escape(v.ToString()) + "%", variables[v].ToString().Replace("$", "$$"), RegexOptions.IgnoreCase);
+        xml = Regex.Replace(xml, "%" + Regex.Escape(v.ToString()) + "%", variables[v].ToString().Replace("$", "$$"), RegexOptions.IgnoreCase);
       }
 
-      return commandLine;
+      return xml;
     }
 
     public static String ToXML(NBIConfig cfg) {
@@ -98,7 +98,7 @@ namespace SOLDERA.NormalizeBI.Model {
       EncryptAccount4SecurityPassword(nbiConfig);
       EncryptNBIApplicationServicePassword(nbiConfig);
       EncryptLDAPPassword(nbiConfig);
-      EncryptODAPPassword(nbiConfig);
+      EncryptOLAPPassword(nbiConfig);
       EncryptPDBPassword(nbiConfig);
       EncryptNDWDBAPassword(nbiConfig);
       EncryptNDWUserPassword(nbiConfig);
@@ -125,34 +125,31 @@ namespace SOLDERA.NormalizeBI.Model {
     /// unchanged.
     /// </summary>
     private static void EncryptNDWUserConnectAsPasswordIfMSSQL(NBIConfig nbiConfig) {
-      DBConnectionSQLServer mssqlnb;
-      mssqlnb = nbiConfig.NBI.NDWUser_DBConnection as DBConnectionSQLServer;
-      if (mssqlnb != null) {
-        String connectAsPassword = mssqlnb.ConnectAsPassword;
+      DBConnectionSQLServer sqlServerConnection = nbiConfig.NBI.NDWUser_DBConnection as DBConnectionSQLServer;
+      if (sqlServerConnection != null) {
+        String connectAsPassword = sqlServerConnection.ConnectAsPassword;
         if (!string.IsNullOrEmpty(connectAsPassword)) {
-          mssqlnb.ConnectAsPassword = connectAsPassword;
+          sqlServerConnection.ConnectAsPassword = connectAsPassword;
         }
       }
     }
 
     private static void EncryptNDWDBAConnectAsPasswordIfMSSQL(NBIConfig nbiConfig) {
-      DBConnectionSQLServer mssqlnb;
-      mssqlnb = nbiConfig.NBI.NDWDBA_DBConnection as DBConnectionSQLServer;
-      if (mssqlnb != null) {
-        String connectAsPassword = mssqlnb.ConnectAsPassword;
+      DBConnectionSQLServer sqlServerConnection = nbiConfig.NBI.NDWDBA_DBConnection as DBConnectionSQLServer;
+      if (sqlServerConnection != null) {
+        String connectAsPassword = sqlServerConnection.ConnectAsPassword;
         if (!string.IsNullOrEmpty(connectAsPassword)) {
-          mssqlnb.ConnectAsPassword = connectAsPassword;
+          sqlServerConnection.ConnectAsPassword = connectAsPassword;
         }
       }
     }
 
     private static void EncryptPDBConnectAsPasswordIfMSSQL(NBIConfig nbiConfig) {
-      DBConnectionSQLServer mssqlnb;
-      mssqlnb = nbiConfig.NBI.Publish_DBConnection as DBConnectionSQLServer;
-      if (mssqlnb != null) {
-        String connectAsPassword = mssqlnb.ConnectAsPassword;
+      DBConnectionSQLServer sqlServerConnection = nbiConfig.NBI.Publish_DBConnection as DBConnectionSQLServer;
+      if (sqlServerConnection != null) {
+        String connectAsPassword = sqlServerConnection.ConnectAsPassword;
         if (!string.IsNullOrEmpty(connectAsPassword)) {
-          mssqlnb.ConnectAsPassword = connectAsPassword;
+          sqlServerConnection.ConnectAsPassword = connectAsPassword;
         }
       }
     }
@@ -179,7 +176,7 @@ namespace SOLDERA.NormalizeBI.Model {
       }
     }
 
-    private static void EncryptODAPPassword(NBIConfig nbiConfig) {
+    private static void EncryptOLAPPassword(NBIConfig nbiConfig) {
       // OLAP.Password is decoded and encoded here explicitly, not by its own property, so this
       // step does not depend on how that property behaves.
       String password = EncryptUtil.SafeRSADecode(nbiConfig.NBI.NBIApplication.OLAP.Password);
@@ -210,10 +207,9 @@ namespace SOLDERA.NormalizeBI.Model {
     }
 
     private static void EncryptUserConsoleServiceLogonPassword(NBIConfig nbiConfig) {
-      // Despite the variable name, LogonPassword returns the decoded text.
-      String encryptedPassword = nbiConfig.NBI.UserConsoleService.LogonPassword;
-      if (!string.IsNullOrEmpty(encryptedPassword)) {
-        nbiConfig.NBI.UserConsoleService.LogonPassword = encryptedPassword;
+      String password = nbiConfig.NBI.UserConsoleService.LogonPassword;
+      if (!string.IsNullOrEmpty(password)) {
+        nbiConfig.NBI.UserConsoleService.LogonPassword = password;
         // A missing port is set to 0 only when a logon password exists.
         if (!nbiConfig.NBI.UserConsoleService.Port.HasValue) {
           nbiConfig.NBI.UserConsoleService.Port = 0;
@@ -222,9 +218,9 @@ namespace SOLDERA.NormalizeBI.Model {
     }
 
     private static void EncryptServiceLogonPassword(NBIConfig nbiConfig) {
-      String encryptedPassword = nbiConfig.NBI.Service.LogonPassword;
-      if (!string.IsNullOrEmpty(encryptedPassword)) {
-        nbiConfig.NBI.Service.LogonPassword = encryptedPassword;
+      String password = nbiConfig.NBI.Service.LogonPassword;
+      if (!string.IsNullOrEmpty(password)) {
+        nbiConfig.NBI.Service.LogonPassword = password;
       }
     }
   }
