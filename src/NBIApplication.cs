@@ -15,7 +15,7 @@ namespace SOLDERA.NormalizeBI.Model {
   [Serializable]
   [XmlRoot(IsNullable = true)]
   public class NBIApplication {
-    internal LDAPConfig m_ldpConfig = new LDAPConfig();
+    internal LDAPConfig m_ldapConfig = new LDAPConfig();
     internal OLAPConfig m_olapConfig = new OLAPConfig();
     internal bool isSwitchAuthentication = false;
     private List<GroupRoleMap> lastGroupRoleMapping = new List<GroupRoleMap>();
@@ -32,7 +32,7 @@ namespace SOLDERA.NormalizeBI.Model {
     /// </summary>
     public Int32 CacheReportsFrequency = 3600;//in seconds
     public String CacheReportsLoglevel = "INFO";
-    private List<string> m_cacheseports = new List<string>();
+    private List<string> m_cacheReports = new List<string>();
     internal Certificate m_certificate = new Certificate();
     internal CACConfig m_CACConfig = new CACConfig();
 
@@ -65,9 +65,9 @@ namespace SOLDERA.NormalizeBI.Model {
     }
 
     public LDAPConfig LDAP {
-      get { return m_ldpConfig; }
+      get { return m_ldapConfig; }
       set {
-        m_ldpConfig = value;
+        m_ldapConfig = value;
       }
     }
 
@@ -132,7 +132,7 @@ namespace SOLDERA.NormalizeBI.Model {
         return ValueDict.GetDictVal<String>("ServicePassword");
       }
       set {
-        ValueDict.SetDictVal("ServicePassword", EncryptUtil.SafeRSAEncode(EncryptUtil.SafeRSADecode(value))); ;
+        ValueDict.SetDictVal("ServicePassword", EncryptUtil.SafeRSAEncode(EncryptUtil.SafeRSADecode(value)));
       }
     }
 
@@ -142,8 +142,8 @@ namespace SOLDERA.NormalizeBI.Model {
     }
 
     public List<String> CacheReports {
-      get { return m_cacheseports; }
-      set { m_cacheseports = value; }
+      get { return m_cacheReports; }
+      set { m_cacheReports = value; }
     }
 
     /// <summary>

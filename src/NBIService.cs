@@ -48,8 +48,8 @@ namespace SOLDERA.NormalizeBI.Model {
     [XmlIgnore]
     public String LogonPassword {
       get {
-        String encyptPassword = ValueDict.GetDictVal<String>("LogonPassword");
-        return EncryptUtil.SafeRSADecode(encyptPassword);
+        String encryptedPassword = ValueDict.GetDictVal<String>("LogonPassword");
+        return EncryptUtil.SafeRSADecode(encryptedPassword);
       }
       set {
         // 空值直接赋值
@@ -59,8 +59,8 @@ namespace SOLDERA.NormalizeBI.Model {
         }
 
         // Decoding first lets already-encoded input be stored without being encoded twice.
-        String encyptPassword = EncryptUtil.SafeRSAEncode(EncryptUtil.SafeRSADecode(value));
-        ValueDict.SetDictVal("LogonPassword", encyptPassword);
+        String encryptedPassword = EncryptUtil.SafeRSAEncode(EncryptUtil.SafeRSADecode(value));
+        ValueDict.SetDictVal("LogonPassword", encryptedPassword);
       }
     }
 
