@@ -9,12 +9,12 @@ namespace SOLDERA.NormalizeBI.Model {
   /// </summary>
   [Serializable]
   public class Account4Security {
+    private string domain;
+    private string userName;
     /// <summary>
     /// Holds the encoded form that is written to XML as the Password element; the plain Password
     /// property only reads and writes through it.
     /// </summary>
-    private string domain;
-    private string userName;
     private string password;
     /// <summary>
     /// Defaults to HTTPS with port 80; the two are independent, so callers must set Port themselves
